@@ -1,0 +1,8 @@
+using MultiplayInterface;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ConnectButton : MonoBehaviour
+{
+
+}

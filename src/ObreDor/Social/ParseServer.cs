@@ -1,0 +1,159 @@
+using System.Collections.Generic;
+using ObreDor.Social;
+using Parse;
+using UnityEngine;
+
+namespace ObreDor.Social
+{
+    /// <summary>
+    /// Wrappers over Parse cloud functions; every callback runs on the main thread through
+    /// OnMainThread.
+    /// </summary>
+    public class ParseServer : MonoBehaviour
+    {
+
+        public static void SaveUserGhost(Dictionary<string, object> data, System.Action<bool> callback)
+        {
+            ParseCloud.CallFunctionAsync<bool>("saveUserGhost", data).OnMainThread().Then(t =>
+                {
+                    // The result is true only when the call completed and the function returned
+                    // true.
+                    bool result = t.IsCompleted && t.Result;
+                    callback.CallCallback(result);   
+                });
+        }
+
+        /// <summary>
+        /// Entries that are not ParseObject are skipped. Each recording is read from its "data"
+        /// field, and the list keeps server order.
+        /// </summary>
+        public static void GetUserGhosts( IEnumerable<string> ids, System.Action<List<PVPData>> callback)
+        {
+            var parameterDictionary = new Dictionary<string, object>();
+            parameterDictionary.Add("userIds", ids);
+            var result = new List<PVPData>();
+            
+            ParseCloud.CallFunctionAsync<List<object>>("getUserGhosts", parameterDictionary).OnMainThread().Then(t =>
+                {
+                foreach (var data in t.Result)
+                    {
+                        var pvpDataFromParse = data as ParseObject;
+                        if ( pvpDataFromParse == null )
+                            continue;
+                        var data2 = pvpDataFromParse.Get<Dictionary<string,object>>("data");
+                        var date = PVPData.DataFromDictionary(data2);
+                        result.Add(date);
+                    }
+                callback.CallCallback(result);   
+                });
+        }
+
+        public static void GetGhostResults(IEnumerable<string> ids, System.Action<List<GhostTime>> callback)
+        {
+            // The seed sent comes from the "multiplayer_seed" config value.
+            var seed = WellalorConfig.Get<int>("multiplayer_seed");
+            var parameterDictionary = new Dictionary<string, object> { { "userIds", ids }, { "seed", seed } };
+            ParseCloud.CallFunctionAsync<List<object>>("getGhostResults", parameterDictionary).OnMainThread().Then(t =>
+                {
+                    var result = new List<GhostTime>();
+                    foreach (var data in t.Result)
+                    {
+                        var pvpDataFromParse = data as ParseObject;
+                        if ( pvpDataFromParse == null )
+                            continue;
+                        var ghostTime = GhostTime.DataFromDictionary(pvpDataFromParse);
+                        result.Add(ghostTime);
+                    }
+                    callback.CallCallback(result);   
+                });
+        }
+
+        /// <summary>
+        /// Unlike the static calls, this and the next three need a ParseServer instance.
+        /// </summary>
+        public void SaveUser(LeaderboardUser player, System.Action<ParseObject> callback)
+        {
+            var parameterDictionary = player.Save();
+            ParseCloud.CallFunctionAsync<ParseObject>("updateUser", parameterDictionary).
+                OnMainThread().
+                Then(t => callback.CallCallback(t.Result));
+        }
+
+        public void SaveWeeklyResult(string id,int result,System.Action<ParseObject> callback)
+        {
+            var parameterDictionary = new Dictionary<string, object> { { "userId", id }, { "result", result } };
+            ParseCloud.CallFunctionAsync<ParseObject>("updateWeeklyResult", parameterDictionary).
+                OnMainThread().
+                Then(t=>callback.CallCallback(t.Result));
+        }
+
+        public void GetWeeklyResult(string id, IEnumerable<string> ids,System.Action<Dictionary<string,object>> callback)
+        {
+            var parameterDictionary = new Dictionary<string, object> { { "userId", id }, { "userIds", ids } };
+
+            // The cloud function called here is "getUserPrizes".
+            ParseCloud.CallFunctionAsync<Dictionary<string,object>>("getUserPrizes", parameterDictionary).
+                OnMainThread().
+                Then(t => callback.CallCallback(t.Result));
+
+        }
+
+        /// <summary>
+        /// An empty orderKey is still sent as the "orderKey" parameter.
+        /// </summary>
+        public void GetUsers( IEnumerable<string> ids, string orderKey = "", System.Action<List<ParseObject>> callback = null)
+        {
+            var parameterDictionary = new Dictionary<string, object> { { "userIds", ids }, { "orderKey", orderKey } };
+            ParseCloud.CallFunctionAsync<List<object>>("getUsers", parameterDictionary).
+                OnMainThread().
+                Then(t =>
+                    {
+                        var result = new List<ParseObject>();
+                        // Entries that are not ParseObject become null entries here instead of
+                        // being skipped.
+                        foreach (var data in t.Result)
+                            result.Add(data as ParseObject);
+                        callback.CallCallback(result);
+                    });
+        }
+
+
+        /// <summary>
+        /// The save string is sent unchanged under "save".
+        /// </summary>
+        public static void SaveProgresss(string id, string userSave, System.Action<bool> callback)
+        {
+            var parameterDictionary = new Dictionary<string, object> { { "userId", id }, { "save", userSave } };
+            ParseCloud.CallFunctionAsync<bool>("saveProgress", parameterDictionary).
+                OnMainThread().
+                Then(t => callback.CallCallback(t.Result));
+
+        }
+
+        public static void HasProgress(string id, System.Action<bool> callback)
+        {
+            var parameterDictionary = new Dictionary<string, object> { { "userId", id } };
+            ParseCloud.CallFunctionAsync<bool>("isProgressFound", parameterDictionary).
+                OnMainThread().
+                Then(t => callback.CallCallback(t.Result));
+        }
+
+        public static void GetProgress(string id, System.Action<string> callback)
+        {
+            var parameterDictionary = new Dictionary<string, object> { { "userId", id } };
+            ParseCloud.CallFunctionAsync<string>("getProgress", parameterDictionary).
+                OnMainThread().
+                Then(t => callback.CallCallback(t.Result));
+        }
+
+        public static void GetPrizes(string id, System.Action<Dictionary<string,object>> callback)
+        {
+            var parameterDictionary = new Dictionary<string, object> { { "userId", id } };
+            // The cloud function called here is "ping".
+            ParseCloud.CallFunctionAsync<Dictionary<string,object>>("ping", parameterDictionary).
+                OnMainThread().
+                Then(t => callback.CallCallback(t.Result));
+        }
+    }
+
+}
