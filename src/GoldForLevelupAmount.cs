@@ -1,4 +1,5 @@
 using UnityEngine;
+using ME;
 
 public class GoldForLevelupAmount : MonoBehaviour
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using ObreDor.Social;
 
 public class UserActionsManager : SaveableMonobehaviour {
 	[UnityEngine.SerializeField] private int missionIndex = 0;

@@ -1,0 +1,5 @@
+public enum BuyableItemType {
+	Car,
+	Color,
+	Vynil
+}

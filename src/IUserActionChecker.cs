@@ -1,0 +1,4 @@
+public interface IUserActionChecker {
+	bool UpdateProgress(UserAction action, int count);
+	void Reset(UserAction action);
+}

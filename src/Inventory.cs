@@ -1,0 +1,16 @@
+using System;
+
+public class Inventory {
+	CarBuyableItem currentCar = (CarBuyableItem)BuyableItem.LoadAll()[0];
+
+	public event Action<CarBuyableItem> CarChangedEvent;
+
+	public CarBuyableItem CurrentCar {
+		get { return currentCar; }
+		set {
+			currentCar = value;
+			if (CarChangedEvent != null)
+				CarChangedEvent(value);
+		}
+	}
+}

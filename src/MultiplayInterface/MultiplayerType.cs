@@ -1,0 +1,6 @@
+namespace MultiplayInterface
+{
+	public enum MultiplayerType {
+		Race
+	}
+}

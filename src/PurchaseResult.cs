@@ -1,0 +1,6 @@
+public enum PurchaseResult {
+	Success,
+	NotEnoughGold,
+	NotEnoughPremium,
+	WrongType
+}

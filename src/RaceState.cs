@@ -1,0 +1,8 @@
+public enum RaceState {
+	NotStarted,
+	Race,
+	Paused,
+	Killed,
+	Aborted,
+	Finished
+}

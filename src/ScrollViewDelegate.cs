@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public abstract class ScrollViewDelegate : MonoBehaviour {
+	public abstract int Count { get; }
+
+	public abstract GameObject ObjectAtIndex(int index);
+}

@@ -1,0 +1,5 @@
+public enum UserActionCheckerType {
+	OneRaceMax,
+	Sum,
+	SumOneRace
+}

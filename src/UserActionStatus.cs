@@ -1,0 +1,5 @@
+public enum UserActionStatus {
+	Active,
+	Done,
+	Bought
+}

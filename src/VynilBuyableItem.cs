@@ -1,0 +1,6 @@
+using System;
+
+[Serializable]
+public class VynilBuyableItem : BuyableItem {
+	public string textureName;
+}

@@ -1,0 +1,4 @@
+// Stand-in for FingerGestures (touch input package): the event type only.
+public class FingerDownEvent
+{
+}

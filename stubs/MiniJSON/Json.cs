@@ -1,0 +1,42 @@
+// Stand-in for MiniJSON: the same answers (dictionaries, lists, strings, long, double, bool, null),
+// handed on to System.Text.Json.
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json;
+
+namespace MiniJSON
+{
+    public static class Json
+    {
+        public static object Deserialize(string json)
+        {
+            using (JsonDocument document = JsonDocument.Parse(json))
+                return Read(document.RootElement);
+        }
+
+        public static string Serialize(object obj)
+        {
+            return JsonSerializer.Serialize(obj);
+        }
+
+        static object Read(JsonElement e)
+        {
+            switch (e.ValueKind)
+            {
+                case JsonValueKind.Object:
+                    return e.EnumerateObject().ToDictionary(p => p.Name, p => Read(p.Value));
+                case JsonValueKind.Array:
+                    return e.EnumerateArray().Select(Read).ToList();
+                case JsonValueKind.String:
+                    return e.GetString();
+                case JsonValueKind.Number:
+                    return e.TryGetInt64(out long l) ? (object)l : e.GetDouble();
+                case JsonValueKind.True:
+                    return true;
+                case JsonValueKind.False:
+                    return false;
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for the Parse client: what the scripts call, answered by the in-memory CloudServer.
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using MiniJSON;
+
+namespace Parse
+{
+    public static class ParseCloud
+    {
+        /// <summary>The parameters travel as JSON, as to the real server; an unknown function faults.</summary>
+        public static Task<T> CallFunctionAsync<T>(string name, IDictionary<string, object> parameters)
+        {
+            return Task.Run(() => {
+                var sent = (Dictionary<string, object>)Json.Deserialize(Json.Serialize(parameters));
+                return (T)CloudServer.Call(name, sent);
+            });
+        }
+    }
+}

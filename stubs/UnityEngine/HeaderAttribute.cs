@@ -1,0 +1,12 @@
+// A plain stand-in for the Unity engine (not Unity itself): just what the scripts use.
+using System;
+
+namespace UnityEngine
+{
+    public class HeaderAttribute : Attribute
+    {
+        public HeaderAttribute(string text)
+        {
+        }
+    }
+}

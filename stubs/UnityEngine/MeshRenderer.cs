@@ -1,0 +1,7 @@
+// A plain stand-in for the Unity engine (not Unity itself): just what the scripts use.
+namespace UnityEngine
+{
+    public class MeshRenderer : Renderer
+    {
+    }
+}

@@ -1,0 +1,9 @@
+// A plain stand-in for the Unity engine (not Unity itself): just what the scripts use.
+using System;
+
+namespace UnityEngine.Serialization
+{
+    public class FormerlySerializedAsAttribute : Attribute
+    {
+    }
+}

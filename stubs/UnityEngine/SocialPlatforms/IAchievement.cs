@@ -1,0 +1,9 @@
+// A plain stand-in for the Unity engine (not Unity itself): just what the scripts use.
+namespace UnityEngine.SocialPlatforms
+{
+    public interface IAchievement
+    {
+        string id { get; }
+        double percentCompleted { get; }
+    }
+}
