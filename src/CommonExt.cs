@@ -29,7 +29,7 @@ public static class CommonExt {
 				source.SetCanceled();
 			else
 				source.SetResult(t.Result);
-		}, null));
+		}, null), TaskContinuationOptions.ExecuteSynchronously);
 		return source.Task;
 	}
 

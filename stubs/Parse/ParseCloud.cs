@@ -11,10 +11,15 @@ namespace Parse
         /// <summary>The parameters travel as JSON, as to the real server; an unknown function faults.</summary>
         public static Task<T> CallFunctionAsync<T>(string name, IDictionary<string, object> parameters)
         {
-            return Task.Run(() => {
+            try
+            {
                 var sent = (Dictionary<string, object>)Json.Deserialize(Json.Serialize(parameters));
-                return (T)CloudServer.Call(name, sent);
-            });
+                return Task.FromResult((T)CloudServer.Call(name, sent));
+            }
+            catch (Exception e)
+            {
+                return Task.FromException<T>(e);
+            }
         }
     }
 }

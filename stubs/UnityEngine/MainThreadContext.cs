@@ -4,7 +4,7 @@ using System.Threading;
 
 namespace UnityEngine
 {
-    /// <summary>The main thread's context: what is posted runs in the next frame.</summary>
+    /// <summary>The main thread's context: what is posted runs in the next frame, as in Unity.</summary>
     class MainThreadContext : SynchronizationContext
     {
         readonly Queue<(SendOrPostCallback, object)> posted = new Queue<(SendOrPostCallback, object)>();
@@ -17,17 +17,14 @@ namespace UnityEngine
 
         internal void Pump()
         {
-            while (true)
+            (SendOrPostCallback, object)[] due;
+            lock (posted)
             {
-                (SendOrPostCallback d, object state) next;
-                lock (posted)
-                {
-                    if (posted.Count == 0)
-                        return;
-                    next = posted.Dequeue();
-                }
-                next.d(next.state);
+                due = posted.ToArray();
+                posted.Clear();
             }
+            foreach (var (d, state) in due)
+                d(state);
         }
     }
 }
