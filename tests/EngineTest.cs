@@ -17,6 +17,11 @@ public abstract class EngineTest {
 		return new GameObject(typeof(T).Name).AddComponent<T>();
 	}
 
+	/// <summary>Sets a private serialized field, as the scene does.</summary>
+	protected static void SetField(object target, string field, object value) {
+		target.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(target, value);
+	}
+
 	protected static void Frames(int count, float deltaTime = 0.1f) {
 		for (int i = 0; i < count; i++)
 			Engine.RunFrame(deltaTime);

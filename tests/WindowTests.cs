@@ -59,8 +59,7 @@ public class WindowTests : EngineTest {
 		var back = Place<CarShopBackButton>();
 		var hide = Place<ButtonHide>();
 		hide.testShow = hide.gameObject.AddComponent<TestShow>();
-		typeof(CarShopBackButton).GetField("backButton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-			.SetValue(back, hide.gameObject);
+		SetField(back, "backButton", hide.gameObject);
 		Windows.Show(Windows.WindowType.NotEnoughMoney);
 		Engine.PressKey(KeyCode.Escape);
 		Frames(1);

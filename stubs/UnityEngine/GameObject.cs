@@ -66,9 +66,11 @@ namespace UnityEngine
                 .SelectMany(c => c.gameObject.GetComponentsInChildren<T>())).ToArray();
         }
 
-        /// <summary>Calls the method, whatever its access, on every component of the object.</summary>
+        /// <summary>Calls the method, whatever its access, on every component of an active object.</summary>
         public void SendMessage(string methodName)
         {
+            if (!activeInHierarchy)
+                return;
             foreach (Component c in components.ToArray())
                 Engine.Call(c, methodName);
         }
