@@ -45,15 +45,16 @@ namespace UnityEngine
                 go.transform.parent = null;
                 go.DestroyTree();
             }
-            else
+            else if (obj is Component c)
             {
-                var c = (Component)obj;
                 if (c.gameObject.activeInHierarchy)
                     Engine.Wake(c, false);
                 c.gameObject.components.Remove(c);
                 Engine.Call(c, "OnDestroy");
                 c.destroyed = true;
             }
+            else
+                obj.destroyed = true;
         }
 
         /// <summary>A destroyed object equals null, as in Unity.</summary>
