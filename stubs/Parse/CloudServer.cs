@@ -22,7 +22,7 @@ namespace Parse
                 case "getUserGhosts":
                     return GhostsOf(p).Select(g => (object)new ParseObject(new Dictionary<string, object> { { "data", g } })).ToList();
                 case "getGhostResults":
-                    return GhostsOf(p).Where(g => Equals(g["seed"], p["seed"])).Select(g => (object)new ParseObject(new Dictionary<string, object> {
+                    return GhostsOf(p).Where(g => Equals(g["seed"], p["seed"])).OrderBy(g => Convert.ToDouble(g["finishTime"])).Select(g => (object)new ParseObject(new Dictionary<string, object> {
                         { "userId", g["userId"] }, { "time", g["finishTime"] }, { "seed", g["seed"] }, { "finished", g["finished"] } })).ToList();
                 case "updateUser":
                     users[(string)p["id"]] = p;
