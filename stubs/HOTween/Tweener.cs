@@ -1,4 +1,5 @@
 // Stand-in for HOTween (the tween package): a real tween of the named property, advanced each frame.
+using System;
 using System.Reflection;
 using UnityEngine;
 
@@ -15,7 +16,7 @@ namespace Holoville.HOTween
         internal bool Advance(float deltaTime)
         {
             elapsed += deltaTime;
-            float t = duration <= 0 ? 1 : Mathf(elapsed / duration);
+            float t = duration <= 0 ? 1 : Math.Min(1, elapsed / duration);
             object value = to;
             if (from is Quaternion q)
                 value = Quaternion.Slerp(q, (Quaternion)to, t);
@@ -25,11 +26,6 @@ namespace Holoville.HOTween
                 value = f + ((float)to - f) * t;
             property.SetValue(target, value);
             return t < 1;
-        }
-
-        static float Mathf(float t)
-        {
-            return t > 1 ? 1 : t;
         }
     }
 }

@@ -1,6 +1,5 @@
 // A plain stand-in for the Unity engine (not Unity itself): just what the scripts use.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
