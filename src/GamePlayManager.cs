@@ -46,12 +46,9 @@ public class GamePlayManager : MonoBehaviour {
 				race.Status = RaceState.Finished;
 		}
 		lastPosition = position;
-		// Reported here, after the status handlers, so the ghost has its finish time.
+		// Stored here, after the status handlers, so the ghost has its finish time.
 		if (!reported && (race.Status == RaceState.Finished || race.Status == RaceState.Killed)) {
 			reported = true;
-			UserActionsManager actions = FindObjectOfType<UserActionsManager>();
-			if (actions != null)
-				actions.RegisterEvent(UserActionCategory.Distance, (int)race.meters);
 			if (GhostRecorder.activeRecorder != null)
 				GhostRecorder.activeRecorder.CloudStore();
 		}
@@ -66,6 +63,13 @@ public class GamePlayManager : MonoBehaviour {
 				ReviveManager.Instance.reviveWindow.SetActive(true);
 		}
 		if (changed.Status == RaceState.Finished) {
+			// Missions are counted before the finish window's animations show their stars.
+			UserActionsManager actions = FindObjectOfType<UserActionsManager>();
+			if (actions != null)
+				actions.RegisterEvent(UserActionCategory.Distance, (int)changed.meters);
+			// The mission money is the " + N" the finish window's money label shows.
+			bool missionMoney = !Race.pickRaceMode.starMission && RaceMode.Stars > 0;
+			DataModel.PlayerInfo.Gold += changed.Gold + (missionMoney ? DataModel.RaceNumbers.Get(changed).money : 0);
 			if (FinishCameraEnabler.Instance != null)
 				FinishCameraEnabler.Instance.Activate();
 			finishWindow.SetActive(true);

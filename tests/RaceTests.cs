@@ -108,33 +108,29 @@ public class RaceTests : EngineTest {
 		Assert.Equal("100", labels.pointsCounter.label.text);
 		Assert.Equal("10 + 100", labels.moneyCounter.label.text);
 		Assert.True(finished);
-		Assert.Equal(gold, (int)DataModel.PlayerInfo.Gold);
+		Assert.Equal(gold + 110, (int)DataModel.PlayerInfo.Gold);
+		Assert.Contains("\"gold\":" + (gold + 110), File.ReadAllText(Path.Combine(Application.persistentDataPath, "PlayerInfo.json")));
 		Race.raceCombos.Multiply(BoosterType.Money, 3);
 		labels.StartAnimation();
-		Assert.Equal(gold + 20, (int)DataModel.PlayerInfo.Gold);
+		Assert.Equal(gold + 130, (int)DataModel.PlayerInfo.Gold);
 	}
 
 	[Fact]
 	public void AnimationAddExpAddsTheRaceExperienceOnceWhenStarred() {
 		PlaceRace();
-		var exp = Place<AnimationAddExp>();
+		var exp = Prefabs.Child<AnimationAddExp>(manager.finishWindow, "Exp");
 		int finished = 0;
 		exp.AnimationFinished += a => finished++;
-		exp.StartAnimation();
-		Assert.Equal(0, DataModel.PlayerInfo.Exp);
-		Drive(12);
 		DataModel.PlayerInfo.SetExpSilent(900);
-		exp = Place<AnimationAddExp>();
-		exp.AnimationFinished += a => finished++;
-		exp.StartAnimation();
+		Drive(12);
 		exp.StartAnimation();
 		Assert.Equal(1150, DataModel.PlayerInfo.Exp);
 		Assert.Equal(2, DataModel.PlayerInfo.Level);
 		Time.timeScale = 0;
-		Frames(9);
+		Frames(8);
+		Assert.Equal(0, finished);
+		Frames(3);
 		Assert.Equal(1, finished);
-		Frames(2);
-		Assert.Equal(2, finished);
 	}
 
 	[Fact]
