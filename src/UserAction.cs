@@ -11,7 +11,7 @@ public class UserAction : SerializableClass {
 	public int requirement;
 
 	[SerializeField] int progress;
-	UserActionStatus status;
+	[SerializeField] UserActionStatus status;
 
 	[Header("For google play")] public string achievementKey = String.Empty;
 	[Header("Localization key. If empty, uses id")] public string descriptionKey;

@@ -38,12 +38,13 @@ public class UserActionsManager : SaveableMonobehaviour {
 			// and shown. They also set showLoginToGP.
 			if (UpdateProgress(userAction, action, count)) {
 				GameAnalyticsEvents.ReportAchievement(userAction);
-				MarkAsChanged();
 				SocialPlayer.TryToReport(userAction.achievementKey);
 				ShowAchievementWindow("AchievementKey", userAction.Description);
 				showLoginToGP = true;
 			}
 		}
+		// Saved after every event, so the totals are kept when nothing completes.
+		MarkAsChanged();
 
 		if (Race.pickRaceMode != null) {
 			List<UserAction> races = Race.pickRaceMode.userAction;

@@ -157,9 +157,10 @@ public class RaceTests : EngineTest {
 		UserAction Make(UserActionCheckerType type, string key = "") =>
 			new UserAction { id = type.ToString(), type = type, category = UserActionCategory.Distance, requirement = 10, achievementKey = key };
 		UserAction max = Make(UserActionCheckerType.OneRaceMax), sum = Make(UserActionCheckerType.Sum, "sumKey"),
-			oneRace = Make(UserActionCheckerType.SumOneRace), bought = Make(UserActionCheckerType.Sum, "boughtKey");
+			oneRace = Make(UserActionCheckerType.SumOneRace), bought = Make(UserActionCheckerType.Sum, "boughtKey"), far = Make(UserActionCheckerType.Sum);
 		bought.UpdateStatusSilent(UserActionStatus.Bought);
-		PlaceRace(max, sum, oneRace, bought);
+		far.requirement = 100;
+		PlaceRace(max, sum, oneRace, bought, far);
 		Social.localUser.Authenticate(null);
 		actions.RegisterEvent(UserActionCategory.Distance, 6);
 		actions.RegisterEvent(UserActionCategory.Distance, 3);
@@ -180,6 +181,11 @@ public class RaceTests : EngineTest {
 		string[] reported = null;
 		Social.LoadAchievements(a => reported = System.Array.ConvertAll(a, x => x.id));
 		Assert.Equal(new[] { "sumKey", "boughtKey" }, reported);
+		Engine.Reset();
+		DataModel.Init();
+		var loaded = (List<UserAction>)typeof(UserActionsManager).GetField("userActions", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Place<UserActionsManager>());
+		Assert.Equal(UserActionStatus.Done, loaded[1].Status);
+		Assert.Equal(11, loaded[4].Progress);
 		Assert.Throws<System.NotImplementedException>(() => Make((UserActionCheckerType)9).UpdateProgress(1));
 	}
 }
