@@ -110,12 +110,16 @@ public class ProfileTests : EngineTest {
 		Dictionary<string, object> weekly = null, ping = null;
 		server.GetWeeklyResult(a, new[] { a, b }, r => weekly = r);
 		ParseServer.GetPrizes(a, r => ping = r);
+		var saved = new List<bool>();
+		ParseServer.SaveUserGhost(new Dictionary<string, object> { { "userId", a } }, saved.Add);
+		ParseServer.SaveUserGhost(new Dictionary<string, object> { { "userId", a }, { "seed", 1 } }, saved.Add);
 		Assert.Null(users);
 		Frames(1);
 		Assert.Equal(new[] { "B", "A" }, users.ConvertAll(u => u.Get<string>("name")));
 		Assert.Equal(40L, weekly[a]);
 		Assert.False(weekly.ContainsKey(b));
 		Assert.Equal(9L, ping["score"]);
+		Assert.Equal(new[] { false, true }, saved);
 	}
 
 	[Fact]

@@ -16,9 +16,9 @@ namespace ObreDor.Social
         {
             ParseCloud.CallFunctionAsync<bool>("saveUserGhost", data).OnMainThread().Then(t =>
                 {
-                    // The result is true only when the call completed and the function returned
-                    // true.
-                    bool result = t.IsCompleted && t.Result;
+                    // The result is true only when the call succeeded and the function returned
+                    // true; a failed or cancelled call gives false.
+                    bool result = !t.IsFaulted && !t.IsCanceled && t.Result;
                     callback.CallCallback(result);   
                 });
         }
