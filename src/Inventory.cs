@@ -1,4 +1,5 @@
 using System;
+using ObreDor;
 
 public class Inventory {
 	CarBuyableItem currentCar = (CarBuyableItem)BuyableItem.LoadAll()[0];
@@ -9,8 +10,7 @@ public class Inventory {
 		get { return currentCar; }
 		set {
 			currentCar = value;
-			if (CarChangedEvent != null)
-				CarChangedEvent(value);
+			CarChangedEvent.CallCallback(value);
 		}
 	}
 }
