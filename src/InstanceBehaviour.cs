@@ -10,7 +10,7 @@ public abstract class InstanceBehaviour : MonoBehaviour, IInstance {
   }
 
   public virtual void OnDestroy () {
-    // Removes by type, which also drops the stored one if this object was not it.
+    // Removes this object only if it is the stored one of its type.
     InstancePool.Remove(this);
   }
 }

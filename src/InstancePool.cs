@@ -35,6 +35,9 @@ public class InstancePool {
   }
 
   public static void Remove<T> (T obj) {
-    objects.Remove(obj.GetType());
+    // Only the registered object itself is removed; a later one of its type was never stored.
+    if (Get(obj.GetType()) == (object)obj) {
+      objects.Remove(obj.GetType());
+    }
   }
 }

@@ -7,12 +7,12 @@ using Xunit;
 
 public class BuildTests : EngineTest {
 	[Fact]
-	public void InstancePoolKeepsTheFirstOfATypeAndRemovesByType() {
+	public void InstancePoolKeepsTheFirstOfATypeUntilItGoes() {
 		var first = Place<ServerLeaderboards>();
 		var second = Place<ServerLeaderboards>();
 		Assert.Same(first, InstancePool.Get<ServerLeaderboards>());
 		Object.Destroy(second.gameObject);
-		Assert.Null(InstancePool.Get<ServerLeaderboards>());
+		Assert.Same(first, InstancePool.Get<ServerLeaderboards>());
 		first.AddToPool();
 		second.AddToPool();
 		Assert.Same(first, InstancePool.Get(typeof(ServerLeaderboards)));
