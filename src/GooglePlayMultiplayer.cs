@@ -66,7 +66,10 @@ public class GooglePlayMultiplayer : IMultiplayer
     public void SendCommandToOtherone(string method, string parameters, bool reliable = false)
     {
         string message = method + "|" + parameters;
-        SendMessage(message.GetBytes(), Other.ParticipantId, reliable);
+        // Once the opponent has left there is no one to send to.
+        Participant other = Other;
+        if (other != null)
+            SendMessage(message.GetBytes(), other.ParticipantId, reliable);
     }
 
     public void LeaveRoom()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 
 using UnityEngine;
 
@@ -62,19 +63,19 @@ public class NetworkPoint : MonoBehaviour
 
     public void sendInputSteer(float val)
     {
-        DataModel.Multiplayer.SendCommandToOtherone("InputSteer", val.ToString());
+        DataModel.Multiplayer.SendCommandToOtherone("InputSteer", val.ToString(CultureInfo.InvariantCulture));
     }
 
     public void InputSteer(string param)
     {
-        float val = float.Parse(param);
+        float val = float.Parse(param, CultureInfo.InvariantCulture);
         networkCarControl.steerInput = val;
         Debug.Log("steer: " + param + " val: " + val + " ava.steerInput: "+ networkCarControl.steerInput);
     }
 
     public void sendInputGas(float gas, int gear)
     {
-        string parameters = gas + "," + gear;
+        string parameters = gas.ToString(CultureInfo.InvariantCulture) + "," + gear.ToString(CultureInfo.InvariantCulture);
         DataModel.Multiplayer.SendCommandToOtherone("InputGas", parameters);
     }
 
@@ -83,18 +84,18 @@ public class NetworkPoint : MonoBehaviour
         string[] parameters = param.Split(',');
         if (parameters.Length == 2)
         {
-            networkCarControl.motorInput = float.Parse(parameters[0]);
-            networkCarControl.gearInput = int.Parse(parameters[1]);
+            networkCarControl.motorInput = float.Parse(parameters[0], CultureInfo.InvariantCulture);
+            networkCarControl.gearInput = int.Parse(parameters[1], CultureInfo.InvariantCulture);
         }
     }
 
     public void sendInputBrakes(float val)
     {
-        DataModel.Multiplayer.SendCommandToOtherone("InputBrakes", val.ToString());
+        DataModel.Multiplayer.SendCommandToOtherone("InputBrakes", val.ToString(CultureInfo.InvariantCulture));
     }
     public void InputBrakes(string param)
     {
-        networkCarControl.handbrakeInput = float.Parse(param);
+        networkCarControl.handbrakeInput = float.Parse(param, CultureInfo.InvariantCulture);
     }
     #endregion
 
@@ -104,10 +105,10 @@ public class NetworkPoint : MonoBehaviour
     /// </summary>
     public void sendMyData(Vector3 pos, Vector3 dir, Vector3 vel, Vector3 angvel)
     {
-        string s = pos.x.ToString("0.00000") + "," + pos.y.ToString("0.00000") + "," + pos.z.ToString("0.00000") + ";";
-               s += dir.x.ToString("0.00000") + "," + dir.y.ToString("0.00000") + "," + dir.z.ToString("0.00000") + ";";
-               s += vel.x.ToString("0.00000") + "," + vel.y.ToString("0.00000") + "," + vel.z.ToString("0.00000") + ";";
-               s += angvel.x.ToString("0.00000") + "," + angvel.y.ToString("0.00000") + "," + angvel.z.ToString("0.00000");
+        string s = pos.x.ToString("0.00000", CultureInfo.InvariantCulture) + "," + pos.y.ToString("0.00000", CultureInfo.InvariantCulture) + "," + pos.z.ToString("0.00000", CultureInfo.InvariantCulture) + ";";
+               s += dir.x.ToString("0.00000", CultureInfo.InvariantCulture) + "," + dir.y.ToString("0.00000", CultureInfo.InvariantCulture) + "," + dir.z.ToString("0.00000", CultureInfo.InvariantCulture) + ";";
+               s += vel.x.ToString("0.00000", CultureInfo.InvariantCulture) + "," + vel.y.ToString("0.00000", CultureInfo.InvariantCulture) + "," + vel.z.ToString("0.00000", CultureInfo.InvariantCulture) + ";";
+               s += angvel.x.ToString("0.00000", CultureInfo.InvariantCulture) + "," + angvel.y.ToString("0.00000", CultureInfo.InvariantCulture) + "," + angvel.z.ToString("0.00000", CultureInfo.InvariantCulture);
 
         DataModel.Multiplayer.SendCommandToOtherone("receiveOtherData", s);
     }
@@ -131,9 +132,9 @@ public class NetworkPoint : MonoBehaviour
             if (myPoss.Length == 3)
             {
                 Vector3 pos = new Vector3();
-                pos.x = float.Parse(myPoss[0]);
-                pos.y = float.Parse(myPoss[1]);
-                pos.z = float.Parse(myPoss[2]);
+                pos.x = float.Parse(myPoss[0], CultureInfo.InvariantCulture);
+                pos.y = float.Parse(myPoss[1], CultureInfo.InvariantCulture);
+                pos.z = float.Parse(myPoss[2], CultureInfo.InvariantCulture);
                 newPosition = pos;
                 oldPosition = networkCarControl.transform.position;
             }
@@ -142,9 +143,9 @@ public class NetworkPoint : MonoBehaviour
             if (myRots.Length == 3)
             {
                 Vector3 rots = new Vector3();
-                rots.x = float.Parse(myRots[0]);
-                rots.y = float.Parse(myRots[1]);
-                rots.z = float.Parse(myRots[2]);
+                rots.x = float.Parse(myRots[0], CultureInfo.InvariantCulture);
+                rots.y = float.Parse(myRots[1], CultureInfo.InvariantCulture);
+                rots.z = float.Parse(myRots[2], CultureInfo.InvariantCulture);
                 Quaternion oldDir = networkCarControl.transform.rotation;
                 networkCarControl.transform.eulerAngles = rots;
                 newRotation = networkCarControl.transform.rotation;
@@ -156,9 +157,9 @@ public class NetworkPoint : MonoBehaviour
             if (myVels.Length == 3)
             {
                 Vector3 velocity = new Vector3();
-                velocity.x = float.Parse(myVels[0]);
-                velocity.y = float.Parse(myVels[1]);
-                velocity.z = float.Parse(myVels[2]);
+                velocity.x = float.Parse(myVels[0], CultureInfo.InvariantCulture);
+                velocity.y = float.Parse(myVels[1], CultureInfo.InvariantCulture);
+                velocity.z = float.Parse(myVels[2], CultureInfo.InvariantCulture);
                 networkCarControl.rigidbody.velocity = velocity;
             }
 
@@ -166,9 +167,9 @@ public class NetworkPoint : MonoBehaviour
             if (myAngVels.Length == 3)
             {
                 Vector3 angularVelocity = new Vector3();
-                angularVelocity.x = float.Parse(myAngVels[0]);
-                angularVelocity.y = float.Parse(myAngVels[1]);
-                angularVelocity.z = float.Parse(myAngVels[2]);
+                angularVelocity.x = float.Parse(myAngVels[0], CultureInfo.InvariantCulture);
+                angularVelocity.y = float.Parse(myAngVels[1], CultureInfo.InvariantCulture);
+                angularVelocity.z = float.Parse(myAngVels[2], CultureInfo.InvariantCulture);
                 networkCarControl.rigidbody.angularVelocity = angularVelocity;
             }
         }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using ME;
 using MultiplayInterface;
 using UnityEngine;
@@ -6,6 +7,17 @@ using Xunit;
 public class MultiplayerTests : EngineTest {
 	[Fact]
 	public void NetworkPointExchangesTheCarsThroughTheRoom() {
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		// A comma as the decimal separator must not break the messages.
+		CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+		try {
+			Exchange();
+		} finally {
+			CultureInfo.CurrentCulture = culture;
+		}
+	}
+
+	void Exchange() {
 		var multiplayer = (GooglePlayMultiplayer)DataModel.Multiplayer;
 		Windows.Show(Windows.WindowType.OkWindow);
 		multiplayer.CreateQuickGame(MultiplayerType.Race);
@@ -46,5 +58,6 @@ public class MultiplayerTests : EngineTest {
 		Assert.Equal(0.5f, other.steerInput);
 		multiplayer.LeaveRoom();
 		Assert.False(DataModel.isMultiplayerConnected);
+		Frames(2, 0.1f);
 	}
 }
