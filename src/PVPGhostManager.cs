@@ -62,9 +62,11 @@ public class PVPGhostManager : MonoBehaviour
 					{
 						var track = go.GetComponent<GhostTrackPlayer> ();
 						track.data = data;
+						// Null when the social network does not know the user, as for the player's own ghost once logged out.
 						var player = currentSocial.GetOfflineUser(track.data.userId);
-						player.GetTexture(texture => track.SetAvatar(texture));
-						track.Play(player.DisplayName);
+						if (player != null)
+							player.GetTexture(texture => track.SetAvatar(texture));
+						track.Play(player != null ? player.DisplayName : "");
 						// Falls back to the default vinyl when the recorded one is missing or
 						// unknown to the garage.
 						if (data.vynilId == null || !GarageManager.Instance.HasItem(data.vynilId))

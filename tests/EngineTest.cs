@@ -9,6 +9,7 @@ public abstract class EngineTest {
 	protected EngineTest() {
 		Engine.Reset();
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "scripts-tests", Guid.NewGuid().ToString());
+		VK.VKSdk.Login();
 		DataModel.Init();
 	}
 

@@ -105,13 +105,19 @@ public class GhostTests : EngineTest {
 		Assert.DoesNotContain(PVPGhostPreloader.tracksToPlay, t => t.userId == rows[2].addValue);
 		rows[2].SendMessage("OnClick");
 		Assert.Equal(3, PVPGhostPreloader.tracksToPlay.Count);
+		VKSdk.Logout();
+		preloader.scrollView.Init(new List<GhostTime> { new GhostTime { userId = "1002", time = 61.5f, finished = true } });
+		var unknown = preloader.scrollView.scrollView.GetObjectAt(0).GetComponent<PlayerTopItem>();
+		Assert.Equal(new[] { "", "1:01.50", "1002" }, new[] { unknown.nameLabel.text, unknown.timeLabel.text, unknown.addValue });
 	}
 
 	[Fact]
 	public void GhostManagerSpawnsTheGhostsThatReplayTheirPaths() {
 		PlaceRaceScene();
 		SocialNetworkManager.CurrentSocial.GetFriendsInGame(r => { }, false);
-		PVPGhostPreloader.tracksToPlay = new List<PVPData> { Ghost("1002", 1, true, 5, 15, 25) };
+		// The player's own ghost races unnamed once the player has logged out.
+		PVPGhostPreloader.tracksToPlay = new List<PVPData> { Ghost("1002", 1, true, 5, 15, 25), Ghost("1001", 1, true, 5, 15) };
+		VKSdk.Logout();
 		var scene = new GameObject("Ghosts");
 		scene.SetActive(false);
 		var manager = scene.AddComponent<PVPGhostManager>();
