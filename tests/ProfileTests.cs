@@ -120,6 +120,16 @@ public class ProfileTests : EngineTest {
 		Assert.False(weekly.ContainsKey(b));
 		Assert.Equal(9L, ping["score"]);
 		Assert.Equal(new[] { false, true }, saved);
+
+		// A call that the server fails still calls back: with an empty list, false or null.
+		var failed = new List<object>();
+		ParseServer.GetUserGhosts(null, failed.Add);
+		ParseServer.GetGhostResults(null, failed.Add);
+		server.GetUsers(null, "", failed.Add);
+		ParseServer.HasProgress(null, f => failed.Add(f));
+		ParseServer.GetProgress(null, failed.Add);
+		Frames(1);
+		Assert.Equal(new object[] { 0, 0, 0, false, null }, failed.ConvertAll(r => r is System.Collections.ICollection list ? list.Count : r));
 	}
 
 	[Fact]

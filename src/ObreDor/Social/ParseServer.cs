@@ -7,7 +7,7 @@ namespace ObreDor.Social
 {
     /// <summary>
     /// Wrappers over Parse cloud functions; every callback runs on the main thread through
-    /// OnMainThread.
+    /// OnMainThread. A failed or cancelled call still calls back, with false, null or an empty list.
     /// </summary>
     public class ParseServer : MonoBehaviour
     {
@@ -25,7 +25,7 @@ namespace ObreDor.Social
 
         /// <summary>
         /// Entries that are not ParseObject are skipped. Each recording is read from its "data"
-        /// field, and the list keeps server order.
+        /// field, and the list keeps server order. A failed or cancelled call gives an empty list.
         /// </summary>
         public static void GetUserGhosts( IEnumerable<string> ids, System.Action<List<PVPData>> callback)
         {
@@ -35,7 +35,7 @@ namespace ObreDor.Social
             
             ParseCloud.CallFunctionAsync<List<object>>("getUserGhosts", parameterDictionary).OnMainThread().Then(t =>
                 {
-                foreach (var data in t.Result)
+                foreach (var data in t.IsFaulted || t.IsCanceled ? new List<object>() : t.Result)
                     {
                         var pvpDataFromParse = data as ParseObject;
                         if ( pvpDataFromParse == null )
@@ -56,7 +56,8 @@ namespace ObreDor.Social
             ParseCloud.CallFunctionAsync<List<object>>("getGhostResults", parameterDictionary).OnMainThread().Then(t =>
                 {
                     var result = new List<GhostTime>();
-                    foreach (var data in t.Result)
+                    // A failed or cancelled call gives an empty list.
+                    foreach (var data in t.IsFaulted || t.IsCanceled ? new List<object>() : t.Result)
                     {
                         var pvpDataFromParse = data as ParseObject;
                         if ( pvpDataFromParse == null )
@@ -76,7 +77,7 @@ namespace ObreDor.Social
             var parameterDictionary = player.Save();
             ParseCloud.CallFunctionAsync<ParseObject>("updateUser", parameterDictionary).
                 OnMainThread().
-                Then(t => callback.CallCallback(t.Result));
+                Then(t => callback.CallCallback(t.IsFaulted || t.IsCanceled ? null : t.Result));
         }
 
         public void SaveWeeklyResult(string id,int result,System.Action<ParseObject> callback)
@@ -84,7 +85,7 @@ namespace ObreDor.Social
             var parameterDictionary = new Dictionary<string, object> { { "userId", id }, { "result", result } };
             ParseCloud.CallFunctionAsync<ParseObject>("updateWeeklyResult", parameterDictionary).
                 OnMainThread().
-                Then(t=>callback.CallCallback(t.Result));
+                Then(t=>callback.CallCallback(t.IsFaulted || t.IsCanceled ? null : t.Result));
         }
 
         public void GetWeeklyResult(string id, IEnumerable<string> ids,System.Action<Dictionary<string,object>> callback)
@@ -94,7 +95,7 @@ namespace ObreDor.Social
             // The cloud function called here is "getUserPrizes".
             ParseCloud.CallFunctionAsync<Dictionary<string,object>>("getUserPrizes", parameterDictionary).
                 OnMainThread().
-                Then(t => callback.CallCallback(t.Result));
+                Then(t => callback.CallCallback(t.IsFaulted || t.IsCanceled ? null : t.Result));
 
         }
 
@@ -110,8 +111,8 @@ namespace ObreDor.Social
                     {
                         var result = new List<ParseObject>();
                         // Entries that are not ParseObject become null entries here instead of
-                        // being skipped.
-                        foreach (var data in t.Result)
+                        // being skipped; a failed or cancelled call gives an empty list.
+                        foreach (var data in t.IsFaulted || t.IsCanceled ? new List<object>() : t.Result)
                             result.Add(data as ParseObject);
                         callback.CallCallback(result);
                     });
@@ -126,7 +127,7 @@ namespace ObreDor.Social
             var parameterDictionary = new Dictionary<string, object> { { "userId", id }, { "save", userSave } };
             ParseCloud.CallFunctionAsync<bool>("saveProgress", parameterDictionary).
                 OnMainThread().
-                Then(t => callback.CallCallback(t.Result));
+                Then(t => callback.CallCallback(!t.IsFaulted && !t.IsCanceled && t.Result));
 
         }
 
@@ -135,7 +136,7 @@ namespace ObreDor.Social
             var parameterDictionary = new Dictionary<string, object> { { "userId", id } };
             ParseCloud.CallFunctionAsync<bool>("isProgressFound", parameterDictionary).
                 OnMainThread().
-                Then(t => callback.CallCallback(t.Result));
+                Then(t => callback.CallCallback(!t.IsFaulted && !t.IsCanceled && t.Result));
         }
 
         public static void GetProgress(string id, System.Action<string> callback)
@@ -143,7 +144,7 @@ namespace ObreDor.Social
             var parameterDictionary = new Dictionary<string, object> { { "userId", id } };
             ParseCloud.CallFunctionAsync<string>("getProgress", parameterDictionary).
                 OnMainThread().
-                Then(t => callback.CallCallback(t.Result));
+                Then(t => callback.CallCallback(t.IsFaulted || t.IsCanceled ? null : t.Result));
         }
 
         public static void GetPrizes(string id, System.Action<Dictionary<string,object>> callback)
@@ -152,7 +153,7 @@ namespace ObreDor.Social
             // The cloud function called here is "ping".
             ParseCloud.CallFunctionAsync<Dictionary<string,object>>("ping", parameterDictionary).
                 OnMainThread().
-                Then(t => callback.CallCallback(t.Result));
+                Then(t => callback.CallCallback(t.IsFaulted || t.IsCanceled ? null : t.Result));
         }
     }
 
