@@ -111,7 +111,8 @@ public class GhostRecorder : MonoBehaviour
 
     void OnDestroy()
     {
-        activeRecorder = null;
+        if (activeRecorder == this)
+            activeRecorder = null;
         DataModel.RaceManager.CurrentRace.RaceStatusChanged -= HandleRaceStatusChanged;
     }
 
