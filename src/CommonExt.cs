@@ -36,4 +36,9 @@ public static class CommonExt {
 	public static Task Then<T>(this Task<T> task, Action<Task<T>> action) {
 		return task.ContinueWith(action, TaskContinuationOptions.ExecuteSynchronously);
 	}
+
+	/// <summary>The task's result, or default(T) (false, null) when it failed or was cancelled.</summary>
+	public static T ResultOrDefault<T>(this Task<T> task) {
+		return task.IsFaulted || task.IsCanceled ? default(T) : task.Result;
+	}
 }

@@ -18,7 +18,7 @@ namespace ObreDor.Social
                 {
                     // The result is true only when the call succeeded and the function returned
                     // true; a failed or cancelled call gives false.
-                    bool result = !t.IsFaulted && !t.IsCanceled && t.Result;
+                    bool result = t.ResultOrDefault();
                     callback.CallCallback(result);   
                 });
         }
@@ -35,7 +35,7 @@ namespace ObreDor.Social
             
             ParseCloud.CallFunctionAsync<List<object>>("getUserGhosts", parameterDictionary).OnMainThread().Then(t =>
                 {
-                foreach (var data in t.IsFaulted || t.IsCanceled ? new List<object>() : t.Result)
+                foreach (var data in t.ResultOrDefault() ?? new List<object>())
                     {
                         var pvpDataFromParse = data as ParseObject;
                         if ( pvpDataFromParse == null )
@@ -57,7 +57,7 @@ namespace ObreDor.Social
                 {
                     var result = new List<GhostTime>();
                     // A failed or cancelled call gives an empty list.
-                    foreach (var data in t.IsFaulted || t.IsCanceled ? new List<object>() : t.Result)
+                    foreach (var data in t.ResultOrDefault() ?? new List<object>())
                     {
                         var pvpDataFromParse = data as ParseObject;
                         if ( pvpDataFromParse == null )
@@ -77,7 +77,7 @@ namespace ObreDor.Social
             var parameterDictionary = player.Save();
             ParseCloud.CallFunctionAsync<ParseObject>("updateUser", parameterDictionary).
                 OnMainThread().
-                Then(t => callback.CallCallback(t.IsFaulted || t.IsCanceled ? null : t.Result));
+                Then(t => callback.CallCallback(t.ResultOrDefault()));
         }
 
         public void SaveWeeklyResult(string id,int result,System.Action<ParseObject> callback)
@@ -85,7 +85,7 @@ namespace ObreDor.Social
             var parameterDictionary = new Dictionary<string, object> { { "userId", id }, { "result", result } };
             ParseCloud.CallFunctionAsync<ParseObject>("updateWeeklyResult", parameterDictionary).
                 OnMainThread().
-                Then(t=>callback.CallCallback(t.IsFaulted || t.IsCanceled ? null : t.Result));
+                Then(t=>callback.CallCallback(t.ResultOrDefault()));
         }
 
         public void GetWeeklyResult(string id, IEnumerable<string> ids,System.Action<Dictionary<string,object>> callback)
@@ -95,7 +95,7 @@ namespace ObreDor.Social
             // The cloud function called here is "getUserPrizes".
             ParseCloud.CallFunctionAsync<Dictionary<string,object>>("getUserPrizes", parameterDictionary).
                 OnMainThread().
-                Then(t => callback.CallCallback(t.IsFaulted || t.IsCanceled ? null : t.Result));
+                Then(t => callback.CallCallback(t.ResultOrDefault()));
 
         }
 
@@ -112,7 +112,7 @@ namespace ObreDor.Social
                         var result = new List<ParseObject>();
                         // Entries that are not ParseObject become null entries here instead of
                         // being skipped; a failed or cancelled call gives an empty list.
-                        foreach (var data in t.IsFaulted || t.IsCanceled ? new List<object>() : t.Result)
+                        foreach (var data in t.ResultOrDefault() ?? new List<object>())
                             result.Add(data as ParseObject);
                         callback.CallCallback(result);
                     });
@@ -127,7 +127,7 @@ namespace ObreDor.Social
             var parameterDictionary = new Dictionary<string, object> { { "userId", id }, { "save", userSave } };
             ParseCloud.CallFunctionAsync<bool>("saveProgress", parameterDictionary).
                 OnMainThread().
-                Then(t => callback.CallCallback(!t.IsFaulted && !t.IsCanceled && t.Result));
+                Then(t => callback.CallCallback(t.ResultOrDefault()));
 
         }
 
@@ -136,7 +136,7 @@ namespace ObreDor.Social
             var parameterDictionary = new Dictionary<string, object> { { "userId", id } };
             ParseCloud.CallFunctionAsync<bool>("isProgressFound", parameterDictionary).
                 OnMainThread().
-                Then(t => callback.CallCallback(!t.IsFaulted && !t.IsCanceled && t.Result));
+                Then(t => callback.CallCallback(t.ResultOrDefault()));
         }
 
         public static void GetProgress(string id, System.Action<string> callback)
@@ -144,7 +144,7 @@ namespace ObreDor.Social
             var parameterDictionary = new Dictionary<string, object> { { "userId", id } };
             ParseCloud.CallFunctionAsync<string>("getProgress", parameterDictionary).
                 OnMainThread().
-                Then(t => callback.CallCallback(t.IsFaulted || t.IsCanceled ? null : t.Result));
+                Then(t => callback.CallCallback(t.ResultOrDefault()));
         }
 
         public static void GetPrizes(string id, System.Action<Dictionary<string,object>> callback)
@@ -153,7 +153,7 @@ namespace ObreDor.Social
             // The cloud function called here is "ping".
             ParseCloud.CallFunctionAsync<Dictionary<string,object>>("ping", parameterDictionary).
                 OnMainThread().
-                Then(t => callback.CallCallback(t.IsFaulted || t.IsCanceled ? null : t.Result));
+                Then(t => callback.CallCallback(t.ResultOrDefault()));
         }
     }
 
