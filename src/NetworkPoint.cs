@@ -194,7 +194,7 @@ public class NetworkPoint : MonoBehaviour
     #region coroutines
     public IEnumerator mainSendingLoop()
     {
-        dispathRoles();
+        dispatchRoles();
         while (true)
         {
             sendActualCarData();
@@ -203,7 +203,7 @@ public class NetworkPoint : MonoBehaviour
     }
     #endregion
 
-    #region support funcitons
+    #region support functions
 
     public void sendActualCarData()
     {
@@ -213,7 +213,7 @@ public class NetworkPoint : MonoBehaviour
             myCarControl.rigidbody.angularVelocity);
     }
 
-    public void dispathRoles()
+    public void dispatchRoles()
     {
         int me = string.Compare(DataModel.Multiplayer.Me.ParticipantId, DataModel.Multiplayer.Other.ParticipantId);
         if (me > 0) { role = NetworkRole.HOST; }

@@ -48,9 +48,9 @@ public class PVPGhostPreloader : MonoBehaviour {
         {
             Debug.Log("joining to groups");
             var groups = WellalorConfig.GetVKSubscriptionGroups();
-            foreach (var groudId in groups)
+            foreach (var groupId in groups)
             {
-                social.JoinGroup(groudId);
+                social.JoinGroup(groupId);
             }
         }
     }

@@ -91,7 +91,7 @@ public class ProfileTests : EngineTest {
 		string id = Guid.NewGuid().ToString();
 		bool? found = null;
 		string progress = null;
-		ParseServer.SaveProgresss(id, "save-1", ok => ParseServer.HasProgress(id, f => found = f));
+		ParseServer.SaveProgress(id, "save-1", ok => ParseServer.HasProgress(id, f => found = f));
 		ParseServer.GetProgress(id, p => progress = p);
 		Frames(1);
 		Assert.Null(found);

@@ -66,7 +66,7 @@ namespace ObreDor.Ghosts
 			currentDistance = compensationDistance;
 			compensationDistance = 0;
 			
-			doRatation();
+			doRotation();
 			currentIndex ++;
 			
 		}
@@ -100,7 +100,7 @@ namespace ObreDor.Ghosts
 			}
 		}
 		
-		void doRatation()
+		void doRotation()
 		{
 			// Rotation is tweened over the same duration as the move, so it reaches the next
 			// frame's rotation as the ghost arrives.

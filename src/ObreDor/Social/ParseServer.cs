@@ -122,7 +122,7 @@ namespace ObreDor.Social
         /// <summary>
         /// The save string is sent unchanged under "save".
         /// </summary>
-        public static void SaveProgresss(string id, string userSave, System.Action<bool> callback)
+        public static void SaveProgress(string id, string userSave, System.Action<bool> callback)
         {
             var parameterDictionary = new Dictionary<string, object> { { "userId", id }, { "save", userSave } };
             ParseCloud.CallFunctionAsync<bool>("saveProgress", parameterDictionary).
