@@ -44,8 +44,6 @@ public class PVPGhostManager : MonoBehaviour
 	
 	public void SpawnGhosts()
 	{
-		int index = 0;
-		
 		var friendsData = PVPGhostPreloader.tracksToPlay;
 		var currentSocial = SocialNetworkManager.CurrentSocial;
 		

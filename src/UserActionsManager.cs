@@ -12,7 +12,7 @@ public class UserActionsManager : SaveableMonobehaviour {
 	/// The checkers hold no state, so one instance per type is shared by every action.
 	/// </summary>
 	public static IUserActionChecker oneRaceMaxChecker = new UserActionCheckerOneRace();
-	public static IUserActionChecker sumRaceMaxChecker = new UserActionCheckerSum();
+	public static IUserActionChecker sumChecker = new UserActionCheckerSum();
 	public static IUserActionChecker oneRaceSumChecker = new UserActionCheckerSumOneRace();
 
 	public int MissionIndex
@@ -28,7 +28,7 @@ public class UserActionsManager : SaveableMonobehaviour {
 	/// <summary>
 	/// Nothing is counted during the tutorial.
 	/// </summary>
-	public void RegisterEvent(UserActionCategory action, int count) {
+	public void RegisterEvent(UserActionCategory category, int count) {
 		if (Constants.Scenes.IsTutorial())
 		{
 			return;
@@ -36,7 +36,7 @@ public class UserActionsManager : SaveableMonobehaviour {
 		foreach (UserAction userAction in userActions) {
 			// Persistent achievements are reported to analytics and the social platform, saved,
 			// and shown. They also set showLoginToGP.
-			if (UpdateProgress(userAction, action, count)) {
+			if (UpdateProgress(userAction, category, count)) {
 				GameAnalyticsEvents.ReportAchievement(userAction);
 				SocialPlayer.TryToReport(userAction.achievementKey);
 				ShowAchievementWindow("AchievementKey", userAction.Description);
@@ -47,11 +47,11 @@ public class UserActionsManager : SaveableMonobehaviour {
 		MarkAsChanged();
 
 		if (Race.pickRaceMode != null) {
-			List<UserAction> races = Race.pickRaceMode.userAction;
+			List<UserAction> missions = Race.pickRaceMode.userAction;
 
 			// Race missions only show a pop-up; they are neither saved nor reported.
-			foreach (UserAction userAction in races) {
-				if (UpdateProgress(userAction, action, count)) {
+			foreach (UserAction userAction in missions) {
+				if (UpdateProgress(userAction, category, count)) {
 					ShowAchievementWindow("MissionCompletedKey", userAction.DescriptionDesc);
 				}
 			}
@@ -94,7 +94,7 @@ public class UserActionsManager : SaveableMonobehaviour {
 			case UserActionCheckerType.OneRaceMax:
 				return oneRaceMaxChecker;
 			case UserActionCheckerType.Sum:
-				return sumRaceMaxChecker;
+				return sumChecker;
 			case UserActionCheckerType.SumOneRace:
 				return oneRaceSumChecker;
 
@@ -127,8 +127,8 @@ public class UserActionsManager : SaveableMonobehaviour {
 		// Missions are set back to Active silently before their progress is cleared, so they can
 		// complete again in the new race without raising status events.
 		if (Race.pickRaceMode != null) {
-			List<UserAction> races = Race.pickRaceMode.userAction;
-			foreach (UserAction userAction in races) {
+			List<UserAction> missions = Race.pickRaceMode.userAction;
+			foreach (UserAction userAction in missions) {
 				userAction.UpdateStatusSilent(UserActionStatus.Active);
 				userAction.Reset();
 			}

@@ -60,8 +60,8 @@ public class vectorSet : MonoBehaviour {
         }
         else
         {
-            foreach (Material m in mats)
-                m.SetMatrix("_Rotation", m_inv);
+            foreach (Material mat in mats)
+                mat.SetMatrix("_Rotation", m_inv);
         }
         
     }

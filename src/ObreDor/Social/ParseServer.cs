@@ -40,9 +40,9 @@ namespace ObreDor.Social
                         var pvpDataFromParse = data as ParseObject;
                         if ( pvpDataFromParse == null )
                             continue;
-                        var data2 = pvpDataFromParse.Get<Dictionary<string,object>>("data");
-                        var date = PVPData.DataFromDictionary(data2);
-                        result.Add(date);
+                        var ghostData = pvpDataFromParse.Get<Dictionary<string,object>>("data");
+                        var ghost = PVPData.DataFromDictionary(ghostData);
+                        result.Add(ghost);
                     }
                 callback.CallCallback(result);   
                 });
