@@ -61,6 +61,6 @@ public class ButtonHide : MonoBehaviour {
 
     private void GoToScene()
     {
-        Loading.LoadScene("StartMenu");
+        Loading.LoadScene(Constants.Scenes.MENU);
     }
 }
